@@ -56,6 +56,7 @@ namespace AEConfiguration
             this._treeTableViewMessages.ShowLines = false;
             this._treeTableViewMessages.ShowPlusMinus = false;
             this._treeTableViewMessages.ShowRootLines = false;
+            this._treeTableViewMessages.ContextMenuStrip = this._contextMenuTreeViewStrings;
             // 
             // _ncSeverity
             // 
@@ -128,6 +129,7 @@ namespace AEConfiguration
             // 
             this.removeToolStripMenuItem.Name = "removeToolStripMenuItem";
             resources.ApplyResources(this.removeToolStripMenuItem, "removeToolStripMenuItem");
+            this.removeToolStripMenuItem.Click += new System.EventHandler(this.OnRemoveClick);
             // 
             // LimitControl
             // 

@@ -200,6 +200,22 @@ namespace AEConfiguration
         }
         
         /// <summary>
+        /// Removes the message of the selected row from the entry and refills the table; with no
+        /// row selected it does nothing.
+        /// </summary>
+        private void OnRemoveClick(object sender, System.EventArgs e)
+        {
+            TreeNodeString selectedNode = GetSelectedStringNode();
+            if (selectedNode != null)
+            {
+                _limitEntry.RemoveStringNode(selectedNode.StringNode);
+                _model.RemoveNodes();
+                foreach (StringNode stringNode in _limitEntry.GetVisibleStringNodes())
+                    _model.AddNode(stringNode);
+            }
+        }
+
+        /// <summary>
         /// Handles the pressed key to enable editing.
         /// </summary>
         /// <param name="sender"></param>
