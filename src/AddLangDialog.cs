@@ -110,6 +110,7 @@ namespace AEConfiguration
 			// 
 			this._buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this._buttonOk, "_buttonOk");
+			this._buttonOk.Enabled = false;
 			this._buttonOk.Name = "_buttonOk";
 			this._buttonOk.UseVisualStyleBackColor = true;
 			// 

@@ -60,17 +60,20 @@ namespace AEConfiguration
 		}
 
 		/// <summary>
-		/// This may be called again for the same alarm. Removing the handlers before adding them
-		/// keeps each new message node from being added to a view twice.
+		/// This may be called again for the same alarm or another one. Removing the handlers from
+		/// the entries shown before keeps each new message node from being added to a view twice,
+		/// and nodes of a previous alarm from being added at all.
 		/// </summary>
 		public void InitControl(DigitalAlarm alarm)
 		{
+			if (_da != null)
+			{
+				_retToNormEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnRetToNormEntryStringNodeAdded);
+				_enableEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnEnableEntryStringNodeAdded);
+			}
 			_da = alarm;
 			_retToNormEntry = _da.ReturnToNormal;
 			_enableEntry = _da.Enable;
-
-			_retToNormEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnRetToNormEntryStringNodeAdded);
-			_enableEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnEnableEntryStringNodeAdded);
 
 			_retToNormEntry.StringNodeAdded += new StringNodesAddedEventHandler(OnRetToNormEntryStringNodeAdded);
 			_enableEntry.StringNodeAdded += new StringNodesAddedEventHandler(OnEnableEntryStringNodeAdded);
@@ -229,10 +232,12 @@ namespace AEConfiguration
 		}
 
 		/// <summary>
-		/// When the control is left, the stored severity is written back into the displayed text.
+		/// When the control is left, the typed text is committed to the alarm by reading Value, and
+		/// the stored severity is written back into the displayed text.
 		/// </summary>
 		private void OnSeverityValidating(object sender, CancelEventArgs e)
 		{
+			decimal typedSeverity = _nummSeverity.Value;
 			_nummSeverity.Text = _da.Severity.ToString();
 		}
 		
@@ -245,6 +250,11 @@ namespace AEConfiguration
 		{
 			if( disposing )
 			{
+				if (_da != null)
+				{
+					_retToNormEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnRetToNormEntryStringNodeAdded);
+					_enableEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnEnableEntryStringNodeAdded);
+				}
 				if(components != null)
 				{
 					components.Dispose();

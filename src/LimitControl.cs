@@ -72,6 +72,8 @@ namespace AEConfiguration
             get { return _limitEntry; }
             set
             {
+                if (_limitEntry != null)
+                    _limitEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);
                 _limitEntry = value;
                 if (_limitEntry != null)
                 {
@@ -99,7 +101,9 @@ namespace AEConfiguration
                     }
                     catch
                     {
+                        _ncSeverity.ValueChanged -= new EventHandler(OnSeverityChanged);
                         _ncSeverity.Value = 1;
+                        _ncSeverity.ValueChanged += new EventHandler(OnSeverityChanged);
                     }
                     // Setting these boxes raises their change handlers, which write nothing back
                     // because the values already match the entry.
@@ -289,7 +293,7 @@ namespace AEConfiguration
             try
             {
                // The parse serves to throw into the catch below on malformed text.
-               double uselessDouble = Double.Parse(stValue);
+               double uselessDouble = Double.Parse(stValue, System.Globalization.NumberFormatInfo.InvariantInfo);
                 string[] exponents = stValue.Split('E');
                 if(  (exponents.Length == 3 && exponents[1].EndsWith("E") && exponents[2] == String.Empty )||
                      (exponents.Length == 3 && !exponents[1].EndsWith("E")))
@@ -313,8 +317,9 @@ namespace AEConfiguration
 
         private void OnSeverityValidating(object sender, CancelEventArgs e)
         {
-            // Shows the stored severity again when focus leaves, replacing the typed text with the
-            // value the entry holds.
+            // Reading Value commits the typed text to the entry first; the severity the entry then
+            // holds is shown again when focus leaves.
+            decimal typedSeverity = _ncSeverity.Value;
             _ncSeverity.Text = _limitEntry.Severity.ToString();
         }
 
@@ -325,6 +330,8 @@ namespace AEConfiguration
         /// <param name="disposing"></param>
         protected override void Dispose( bool disposing )
         {
+            if( disposing && (_limitEntry != null) )
+                _limitEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);
             if( disposing && (components != null) )
             {
                 components.Dispose();

@@ -12,6 +12,7 @@ namespace AEConfiguration.Tests
             TextBox tbLang = Ui.Find<TextBox>(dialog, "_tbLang");
             Button buttonOk = Ui.Find<Button>(dialog, "_buttonOk");
             ErrorProvider errorProvider = (ErrorProvider)Ui.Field(dialog, "_errorproviederInsertLang");
+            Assert.False(buttonOk.Enabled);
 
             tbLang.Text = "de-de";
             Assert.True(buttonOk.Enabled);

@@ -52,6 +52,19 @@ namespace AEConfiguration.Tests
         }
 
         [Fact]
+        public void TypedSeverityIsKeptWhenFocusLeaves()
+        {
+            DigitalAlarm alarm = new DigitalAlarm(2);
+            DigitalAlarmControl control = new DigitalAlarmControl();
+            control.InitControl(alarm);
+            NumericUpDown severity = Ui.Find<NumericUpDown>(control, "_nummSeverity");
+            Form form = Ui.TypeAndLeave(control, severity, "7", Ui.Find<TextBox>(control, "_tbUpdateInMs"));
+            Assert.Equal(7, alarm.Severity);
+            Assert.Equal("7", severity.Text);
+            form.Dispose();
+        }
+
+        [Fact]
         public void AddedMessagesShowInTheirOwnTableOnce()
         {
             DigitalAlarm alarm = new DigitalAlarm(1);

@@ -54,6 +54,26 @@ namespace AEConfiguration.Tests
         }
 
         [Fact]
+        public void AnotherEntryReplacesTheFirstInTheTable()
+        {
+            LimitAlarmEntry other = new LimitAlarmEntry(AlarmSubEntryType.Lo);
+            other.AddStringNode(new StringNode("fr-fr", "Temperature basse"));
+            _control.LimitEntry = other;
+            _entry.AddStringNode(new StringNode("de-de", "Temperatur hoch"));
+            Assert.Equal(new string[] { "FR-FR" }, Ui.Column(_view, 0));
+        }
+
+        [Fact]
+        public void TypedSeverityIsKeptWhenFocusLeaves()
+        {
+            NumericUpDown severity = Ui.Find<NumericUpDown>(_control, "_ncSeverity");
+            Form form = Ui.TypeAndLeave(_control, severity, "25", _tbLimit);
+            Assert.Equal(25, _entry.Severity);
+            Assert.Equal("25", severity.Text);
+            form.Dispose();
+        }
+
+        [Fact]
         public void BadLimitTextGetsTheFormatErrorWhenValidated()
         {
             ErrorProvider errorProvider = (ErrorProvider)Ui.Field(_control, "_errorProvider");

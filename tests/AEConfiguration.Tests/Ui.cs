@@ -38,6 +38,21 @@ namespace AEConfiguration.Tests
             return e.Handled;
         }
 
+        /// <summary>
+        /// Shows the control in a form, types into the up-down box's own text box, which Value takes
+        /// only once committed, and moves the focus on; the caller disposes the form.
+        /// </summary>
+        public static Form TypeAndLeave(Control control, UpDownBase box, string stText, Control next)
+        {
+            Form form = new Form();
+            form.Controls.Add(control);
+            form.Show();
+            box.Focus();
+            box.Controls[1].Text = stText;
+            next.Focus();
+            return form;
+        }
+
         public static string[] Column(ListView view, int nColumn)
         {
             string[] texts = new string[view.Items.Count];
