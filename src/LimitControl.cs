@@ -73,11 +73,10 @@ namespace AEConfiguration
             set
             {
                 if (_limitEntry != null)
-                    _limitEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);
+                    _limitEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);  // ensure not to double add a eventhandler
                 _limitEntry = value;
                 if (_limitEntry != null)
                 {
-                    _limitEntry.StringNodeAdded -= new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);  // ensure not to double add a eventhandler
                     _limitEntry.StringNodeAdded += new StringNodesAddedEventHandler(OnLimitEntryStringNodeAdded);
                     
                     // Only visible string nodes are listed, and the model is cleared first so rows
