@@ -85,7 +85,7 @@ namespace AEConfiguration
             resources.ApplyResources(this._tbLimit, "_tbLimit");
             this._tbLimit.Name = "_tbLimit";
             this._tbLimit.TextChanged += new System.EventHandler(this.OnLimitTextChanged);
-            this._tbLimit.MouseClick+=new MouseEventHandler(OnTbLimitEnter);
+            this._tbLimit.MouseClick+=new MouseEventHandler(OnTbLimitMouseClick);
             this._tbLimit.KeyPress+=new KeyPressEventHandler(OnKeyPress);
             this._tbLimit.Validating+= new CancelEventHandler(OnLimitValidating);
             // 

@@ -308,7 +308,7 @@ namespace AEConfiguration
             }
         }
 
-        private void OnTbLimitEnter(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void OnTbLimitMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Wired to MouseClick, so every click selects the whole limit text.
             _tbLimit.SelectAll();
