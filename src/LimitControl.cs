@@ -96,7 +96,7 @@ namespace AEConfiguration
                     {
                         // NumericUpDown throws when the severity lies outside its 1..1000 range;
                         // the minimum 1 is then shown instead.
-                        _ncSeverity.Value = (decimal)_limitEntry.Severity;
+                        _ncSeverity.Value = _limitEntry.Severity;
                     }
                     catch
                     {
@@ -167,7 +167,7 @@ namespace AEConfiguration
         {
             // Writes only on a real change, so loading an entry into the control leaves it
             // untouched.
-            if ((decimal)_limitEntry.Severity != _ncSeverity.Value)
+            if (_limitEntry.Severity != _ncSeverity.Value)
                 _limitEntry.SetSeverity((int)_ncSeverity.Value,false);
         }
 
@@ -292,7 +292,7 @@ namespace AEConfiguration
             try
             {
                // The parse serves to throw into the catch below on malformed text.
-               double uselessDouble = Double.Parse(stValue, System.Globalization.NumberFormatInfo.InvariantInfo);
+               Double.Parse(stValue, System.Globalization.NumberFormatInfo.InvariantInfo);
                 string[] exponents = stValue.Split('E');
                 if(  (exponents.Length == 3 && exponents[1].EndsWith("E") && exponents[2] == String.Empty )||
                      (exponents.Length == 3 && !exponents[1].EndsWith("E")))
