@@ -183,10 +183,9 @@ namespace AEConfiguration
 		/// </summary>
 		private void OnUpdateMsChanged(object sender, EventArgs e)
 		{
-			int k = 0;
-			k = Normalize.GetValueNormalizedInt(_tbUpdateInMs.Text);
-			if (_da.UpdateMs != k)
-				_da.SetUpdateMs(k, false);
+			int updateMs = Normalize.GetValueNormalizedInt(_tbUpdateInMs.Text);
+			if (_da.UpdateMs != updateMs)
+				_da.SetUpdateMs(updateMs, false);
 		}
 
 		/// <summary>
@@ -213,7 +212,7 @@ namespace AEConfiguration
 		{
 			if (e.KeyChar != 8)
 			{
-				if (e.KeyChar >= (char)0x30 && e.KeyChar <= (char)0x39)
+				if (e.KeyChar >= '0' && e.KeyChar <= '9')
 					e.Handled = false;
 				else
 					e.Handled = true;
