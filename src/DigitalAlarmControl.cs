@@ -192,7 +192,7 @@ namespace AEConfiguration
 		/// This is wired to both radio buttons. A switch raises it twice, and the comparison makes
 		/// the second call do nothing.
 		/// </summary>
-		private void OnValidateCheckedChanged(object sender, EventArgs e)
+		private void OnGenerateAlarmOnCheckedChanged(object sender, EventArgs e)
 		{
 			if (_da.Val != _rbGenerateOnTrue.Checked)
 				_da.Val = _rbGenerateOnTrue.Checked;
@@ -321,7 +321,7 @@ namespace AEConfiguration
 			resources.ApplyResources(this._rbGenerateOnFalse, "_rbGenerateOnFalse");
 			this._rbGenerateOnFalse.Name = "_rbGenerateOnFalse";
 			this._rbGenerateOnFalse.UseVisualStyleBackColor = true;
-			this._rbGenerateOnFalse.CheckedChanged += new System.EventHandler(this.OnValidateCheckedChanged);
+			this._rbGenerateOnFalse.CheckedChanged += new System.EventHandler(this.OnGenerateAlarmOnCheckedChanged);
 			// 
 			// _rbGenerateOnTrue
 			// 
@@ -330,7 +330,7 @@ namespace AEConfiguration
 			this._rbGenerateOnTrue.Name = "_rbGenerateOnTrue";
 			this._rbGenerateOnTrue.TabStop = true;
 			this._rbGenerateOnTrue.UseVisualStyleBackColor = true;
-			this._rbGenerateOnTrue.CheckedChanged += new System.EventHandler(this.OnValidateCheckedChanged);
+			this._rbGenerateOnTrue.CheckedChanged += new System.EventHandler(this.OnGenerateAlarmOnCheckedChanged);
 			// 
 			// _nummSeverity
 			// 
