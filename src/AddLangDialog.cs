@@ -66,9 +66,8 @@ namespace AEConfiguration
 		private bool IsLangValid()
 		{
 			string lang = _tbLang.Text;
-			string[] user;
-			user = lang.Split('-');
-			if (user.Length == 2)
+			string[] parts = lang.Split('-');
+			if (parts.Length == 2)
 				return true;
 			else
 				return false;
